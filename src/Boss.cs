@@ -21,6 +21,7 @@ public class Boss : MonoBehaviour
     public float timer;
 
     public GameObject mobWall;
+    public GameObject mineWallPrefab;
     public GameObject mineWall;
     public GameObject mineSpawner;
 
@@ -86,7 +87,7 @@ public class Boss : MonoBehaviour
     void Attack2()
     {
         isAttacking = true;
-        mineWall = Instantiate(mineWall, mineSpawner.transform.position, mineSpawner.transform.rotation);
+        mineWall = Instantiate(mineWallPrefab, mineSpawner.transform.position, mineSpawner.transform.rotation);
         mineWall.GetComponent<Rigidbody2D>().velocity = new Vector3(-wallVelocity, 0, 0);
     }
 
