@@ -321,6 +321,8 @@ public class PlayerMove : MonoBehaviour
                 }
                 // The orb inherits the player's rotation, while its velocity comes from moveRight.
                 GameObject go = Instantiate(orb, transform.position, transform.rotation); ;
+                audio.clip = electricitySound;
+                audio.Play();
 
                 // Movement and stance keys are ignored until Electricity() clears this.
                 waveStance = "electricity";
