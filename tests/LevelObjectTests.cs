@@ -26,6 +26,16 @@ public class LevelObjectTests : SceneTest
         return body;
     }
 
+    // An activator for the mobs, whose first collider ("On") has entered.
+    static MobActivator Activator(params MobController[] mobs)
+    {
+        MobActivator activator = Make("Activator").AddComponent<MobActivator>();
+        activator.oozeArray = System.Array.ConvertAll(mobs, mob => mob.gameObject);
+        activator.colliderArray = new[] { Body("On").GetComponent<BoxCollider2D>(), Body("Off").GetComponent<BoxCollider2D>() };
+        Enter2D(activator, GameObject.Find("On"));
+        return activator;
+    }
+
     [Fact]
     public void OrbButtonAndDoor_OnlyAnOrbOpensAndTheButtonShowsInXRay()
     {
@@ -81,10 +91,7 @@ public class LevelObjectTests : SceneTest
         chaser.followSpeed = 0.5f;
         chaser.sprite = new Sprite();
         chaser.transform.position = new Vector3(4, 0, 0);
-        MobActivator activator = Make("Activator").AddComponent<MobActivator>();
-        activator.oozeArray = new[] { ghost.gameObject, mine.gameObject, chaser.gameObject };
-        activator.colliderArray = new[] { Body("On").GetComponent<BoxCollider2D>(), Body("Off").GetComponent<BoxCollider2D>() };
-        Enter2D(activator, GameObject.Find("On"));
+        MobActivator activator = Activator(ghost, mine, chaser);
         Run(1);
         Assert.Equal(Color.clear, ghost.GetComponent<SpriteRenderer>().color);
         Assert.Equal(0f, mine.GetComponent<SpriteRenderer>().color.a);
@@ -104,10 +111,7 @@ public class LevelObjectTests : SceneTest
     public void Mobs_StanceEndReturnsTheChaserAndTheSecondColliderSwitchesOff()
     {
         MobController ghost = Mob("Invisible"), chaser = Mob("Following");
-        MobActivator activator = Make("Activator").AddComponent<MobActivator>();
-        activator.oozeArray = new[] { ghost.gameObject, chaser.gameObject };
-        activator.colliderArray = new[] { Body("On").GetComponent<BoxCollider2D>(), Body("Off").GetComponent<BoxCollider2D>() };
-        Enter2D(activator, GameObject.Find("On"));
+        MobActivator activator = Activator(ghost, chaser);
         Run(1, KeyCode.Alpha1);
         Run(1);
         Run(1, KeyCode.Alpha1);
