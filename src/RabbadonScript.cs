@@ -14,7 +14,7 @@ public class RabbadonScript : MonoBehaviour {
 		if (player.name == "Player"){
 			
 			// Spawns the platform at a fixed world position and starts its animation.
-			plat = Instantiate(Platform, new Vector3(-10, 7, -13), new Quaternion (0,0,0,1));
+			plat = Instantiate(Platform, new Vector3(-10, 7, -13), Quaternion.identity);
 			plat.GetComponent<Animator>().enabled = true;
 
 			Destroy(gameObject);

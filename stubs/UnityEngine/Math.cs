@@ -51,6 +51,8 @@ namespace UnityEngine
             this.w = w;
         }
 
+        public static Quaternion identity => new Quaternion(0, 0, 0, 1);
+
         public static Quaternion operator *(Quaternion a, Quaternion b) => new Quaternion(
             a.w * b.x + a.x * b.w + a.y * b.z - a.z * b.y,
             a.w * b.y - a.x * b.z + a.y * b.w + a.z * b.x,

@@ -13,7 +13,7 @@ namespace UnityEngine
         internal Transform() { }
 
         public Vector3 position;
-        public Quaternion rotation = new Quaternion(0, 0, 0, 1);
+        public Quaternion rotation = Quaternion.identity;
         public Vector3 localScale = new Vector3(1, 1, 1);
         public Transform parent { get; private set; }
 
