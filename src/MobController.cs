@@ -34,14 +34,10 @@ public class MobController : MonoBehaviour
                 case "Invisible":
                     if (player.waveStance == "x-ray")
                     {
-                        Color col = this.GetComponent<SpriteRenderer>().color;
-                        col = Color.white;
-                        this.GetComponent<SpriteRenderer>().color = col;
+                        this.GetComponent<SpriteRenderer>().color = Color.white;
                     } else
                     {
-                        Color col = this.GetComponent<SpriteRenderer>().color;
-                        col = Color.clear;
-                        this.GetComponent<SpriteRenderer>().color = col;
+                        this.GetComponent<SpriteRenderer>().color = Color.clear;
                     }
                     break;
 
@@ -50,14 +46,12 @@ public class MobController : MonoBehaviour
                     if (player.waveStance == "x-ray")
                     {
                         Color col = this.GetComponent<SpriteRenderer>().color;
-                        col = new Color(col.r, col.g, col.b, 1);
-                        this.GetComponent<SpriteRenderer>().color = col;
+                        this.GetComponent<SpriteRenderer>().color = new Color(col.r, col.g, col.b, 1);
                     }
                     else
                     {
                         Color col = this.GetComponent<SpriteRenderer>().color;
-                        col = new Color(col.r, col.g, col.b, 0);
-                        this.GetComponent<SpriteRenderer>().color = col;
+                        this.GetComponent<SpriteRenderer>().color = new Color(col.r, col.g, col.b, 0);
                     }
                     break;
 

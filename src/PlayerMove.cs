@@ -164,8 +164,7 @@ public class PlayerMove : MonoBehaviour
     {
         // The text and slider show the value from before this frame's clamp, so they may be out of
         // range for one frame.
-        string healthText = health + "/100";
-        GameObject.Find("Health Text").GetComponent<Text>().text = healthText;
+        GameObject.Find("Health Text").GetComponent<Text>().text = health + "/100";
         GameObject.Find("Health Slider").GetComponent<Slider>().value = ((float) health) / 100;
 
         health = Mathf.Clamp(health, 0, 100);
@@ -320,7 +319,7 @@ public class PlayerMove : MonoBehaviour
                     transform.Rotate(new Vector3(180f, 0f, 0f));
                 }
                 // The orb inherits the player's rotation, while its velocity comes from moveRight.
-                GameObject go = Instantiate(orb, transform.position, transform.rotation); ;
+                GameObject go = Instantiate(orb, transform.position, transform.rotation);
                 audio.clip = electricitySound;
                 audio.Play();
 
