@@ -10,9 +10,9 @@ public class ButtonControl : MonoBehaviour
     /// <summary>
     /// Only an orb entering the trigger opens the door, which Start finds by the name "Door".
     /// </summary>
-    void OnTriggerEnter2D(Collider2D player)
+    void OnTriggerEnter2D(Collider2D col)
     {
-        if (player.gameObject.tag == "Orb")
+        if (col.gameObject.tag == "Orb")
         {
             Destroy(door);
         }

@@ -75,11 +75,11 @@ public class MobController : MonoBehaviour
                         // closes 5% of the gap.
                         this.transform.position = Vector3.Lerp(transform.position, player.GetComponentInParent<Transform>().position, followSpeed);
 
-                        // s is the distance to the player. When it reaches 0, the float divisions
-                        // for sin and cos give NaN.
-                        float s = Mathf.Sqrt(Mathf.Pow(this.transform.position.x - player.gameObject.transform.position.x, 2) + Mathf.Pow(transform.position.y - player.gameObject.transform.position.y, 2));
-                        float sin = (this.transform.position.x - player.GetComponentInParent<Transform>().position.x) / s;
-                        float cos = (this.transform.position.y - player.GetComponentInParent<Transform>().position.y) / s;
+                        // When the distance to the player reaches 0, the float divisions for sin
+                        // and cos give NaN.
+                        float distance = Mathf.Sqrt(Mathf.Pow(this.transform.position.x - player.gameObject.transform.position.x, 2) + Mathf.Pow(transform.position.y - player.gameObject.transform.position.y, 2));
+                        float sin = (this.transform.position.x - player.GetComponentInParent<Transform>().position.x) / distance;
+                        float cos = (this.transform.position.y - player.GetComponentInParent<Transform>().position.y) / distance;
 
                         print(sin + " " + cos);
                         print(GetComponent<Rigidbody2D>().velocity);

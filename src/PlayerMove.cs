@@ -93,10 +93,10 @@ public class PlayerMove : MonoBehaviour
     }
 
 
-    void OnCollisionEnter2D(Collision2D collider) {
-        if (collider.gameObject.GetComponent<MobController>()) {
-            Vector3 targetDir = collider.gameObject.transform.position - transform.position;
-            health -= collider.gameObject.GetComponent<MobController>().damageDealt;
+    void OnCollisionEnter2D(Collision2D col) {
+        if (col.gameObject.GetComponent<MobController>()) {
+            Vector3 targetDir = col.gameObject.transform.position - transform.position;
+            health -= col.gameObject.GetComponent<MobController>().damageDealt;
             // Knockback points away from the mob and adds a fixed upward push; the velocity is
             // replaced, not added to.
             GetComponent<Rigidbody2D>().velocity = -targetDir * hitSpeed + new Vector3(0f, hitSpeedY, 0f);
@@ -111,13 +111,13 @@ public class PlayerMove : MonoBehaviour
             reversingGravity = false;
         }
 
-        if (collider.gameObject.tag == "LevelPass") {
+        if (col.gameObject.tag == "LevelPass") {
             // Assumes levels are consecutive in the build order.
             SceneManager.LoadScene(SceneManager.GetActiveScene().buildIndex + 1);
         } 
 
-        if (collider.gameObject.tag == "Mine") {
-            Destroy(collider.gameObject);
+        if (col.gameObject.tag == "Mine") {
+            Destroy(col.gameObject);
         }
     }
 

@@ -13,10 +13,10 @@ public class SignScript1 : MonoBehaviour
         // Matches the player by object name, so renaming the player breaks signs.
         if (col.gameObject.name == "Player") {
             // Only alpha changes; the colours set in the editor are kept.
-            Color c = info.GetComponentInParent<Image>().color;
-            Color c1 = info.GetComponent<Text>().color;
-            info.GetComponentInParent<Image>().color = new Color(c.r, c.g, c.b, 1);
-            info.GetComponent<Text>().color = new Color(c1.r, c1.g, c1.b, 1);
+            Color imageColor = info.GetComponentInParent<Image>().color;
+            Color textColor = info.GetComponent<Text>().color;
+            info.GetComponentInParent<Image>().color = new Color(imageColor.r, imageColor.g, imageColor.b, 1);
+            info.GetComponent<Text>().color = new Color(textColor.r, textColor.g, textColor.b, 1);
 
             // Tags other than S1 to S3 show the panel with its existing text.
             switch (gameObject.tag) {
@@ -36,11 +36,11 @@ public class SignScript1 : MonoBehaviour
     void OnTriggerExit2D(Collider2D col) {
         if (col.gameObject.name == "Player") {
 
-            Color c = info.GetComponentInParent<Image>().color;
-            Color c1 = info.GetComponent<Text>().color;
+            Color imageColor = info.GetComponentInParent<Image>().color;
+            Color textColor = info.GetComponent<Text>().color;
             // Hidden by zero alpha rather than deactivation, so the objects stay active.
-            info.GetComponentInParent<Image>().color = new Color(c.r, c.g, c.b, 0);
-            info.GetComponent<Text>().color = new Color(c1.r, c1.g, c1.b, 0);
+            info.GetComponentInParent<Image>().color = new Color(imageColor.r, imageColor.g, imageColor.b, 0);
+            info.GetComponent<Text>().color = new Color(textColor.r, textColor.g, textColor.b, 0);
         }
     }
 }
